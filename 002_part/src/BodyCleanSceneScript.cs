@@ -47,6 +47,7 @@ public class BodyCleanSceneScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		step = 1;
 		ArrowIndicators [0].SetActive (true);
 		
 		Debug.Log ("start " + step);
@@ -140,8 +141,7 @@ public class BodyCleanSceneScript : MonoBehaviour {
 	}
 
 	public void OnSprayIconClick(){
-		// The spray icon works only in step 1, so step must already be 1 here; this script never
-		// moves it from 0 to 1.
+		// The spray icon works only in step 1, where Start puts the scene.
 		if(step == 1){
 			sprayIcon.SetActive(false);
 			ArrowIndicators[0].SetActive(false);
@@ -164,10 +164,10 @@ public class BodyCleanSceneScript : MonoBehaviour {
 	}
 
 	public void OnSpray_TouchDown(){
-		// isSpraying is set only when the clip is not already playing; a paused clip with speed 0
-		// still counts as playing.
+		// A paused clip with speed 0 still counts as playing, so it is started only once; the foam
+		// fades in on every touch down.
+		isSpraying = true;
 		if (!animation.isPlaying) {
-						isSpraying = true;
 						animation.Play ("SprayAnimation");
 				}
 

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 public class CharacterSettings : MonoBehaviour {
 	public GameObject character;
+	public GameObject sadFace;
 	public Sprite[] characterSprites;
 	// Use this for initialization
 	void Start () {
@@ -16,6 +17,7 @@ public class CharacterSettings : MonoBehaviour {
 	}
 
 	public void HideSadFace(){
+		sadFace.SetActive (false);
 	}
 
 	// Update is called once per frame

@@ -69,6 +69,7 @@ public class GamePlayScript : MonoBehaviour
          gameEndScript = gameObject.GetComponent<GameEndScript>();
         clickSoundHandler = FindObjectOfType<ClickSoundHandler>();
         topMenuHandler = FindObjectOfType<TopMenuHandler>();
+        InitializeCharacter();
         // Runs before any step change, so the first panel (currentStep 1) is the only one active
         // at start.
         SetCurrentPanel();
