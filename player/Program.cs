@@ -96,7 +96,7 @@ public static class Program
     }
 
     static GameObject Find(string name) =>
-        GameObject.all.FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name + " in this scene");
+        Scenes.Named(name) ?? throw new ArgumentException("no object " + name + " in this scene");
 
     static void Show(GameObject o)
     {

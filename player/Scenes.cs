@@ -84,6 +84,8 @@ static class Scenes
         AllScripts().ForEach(s => s.Call("Awake"));
     }
 
+    public static GameObject Named(string name) => GameObject.all.FirstOrDefault(o => o.name == name);
+
     static List<MonoBehaviour> AllScripts() => GameObject.all.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 
     static void Scripts(params Type[] types)
@@ -109,7 +111,7 @@ static class Scenes
     // Animation and an AudioSource with a clip of its name; buttons and icons carry a Button.
     static GameObject Obj(string name, string field = null)
     {
-        GameObject o = GameObject.all.FirstOrDefault(x => x.name == name);
+        GameObject o = Named(name);
         if (o) return o;
         field ??= name;
         o = new GameObject(name);
@@ -144,7 +146,11 @@ static class Scenes
     {
         if (type == typeof(GameObject)) return Obj(name, field);
         if (type == typeof(AudioSource) && name == "audioSource") return Camera.main.audio;
-        if (type.IsSubclassOf(typeof(Component))) return Obj(name, field).GetComponent(type) ?? Obj(name, field).AddComponent(type);
+        if (type.IsSubclassOf(typeof(Component)))
+        {
+            GameObject holder = Obj(name, field);
+            return holder.GetComponent(type) ?? holder.AddComponent(type);
+        }
         Object asset = (Object)Activator.CreateInstance(type);
         asset.name = name;
         return asset;
