@@ -139,8 +139,7 @@ public class BodyCheckupSceneScript : MonoBehaviour {
 		// Only moves while the primary button or touch is held down.
 		if (Input.GetMouseButton (0)) {
 
-			Vector3 pos = Input.mousePosition;
-			Sthetoscope.transform.position = pos;
+			Sthetoscope.transform.position = Input.mousePosition;
 		}
 	}
 }

@@ -9,7 +9,6 @@ public class MoPubAdUnitIds : MonoBehaviour {
     /// Static, so it is shared across scenes and instances; starts false until set elsewhere.
     /// </summary>
     public static bool isBannerAdCreated;
-    public MoPubAdUnitIds() { }
     /// <summary>
     /// Static fields are read without an instance; values are placeholders to replace per app.
     /// </summary>
