@@ -96,10 +96,10 @@ public class LegSurgeryScript : MonoBehaviour {
             // The x scale is forced to 1 since only height shows progress.
             progressBar.transform.localScale = new Vector3(1, progressBar.transform.localScale.y, 0);
 
-            UnityEngine.UI.Image im = creameLayer.GetComponent<UnityEngine.UI.Image>();
+            UnityEngine.UI.Image creamImage = creameLayer.GetComponent<UnityEngine.UI.Image>();
             // Adding 1 to RGB only clamps white; the useful part is alpha rising at the same 0.2
             // per second as the bar.
-            im.color = im.color + new Color(1, 1, 1, (0.2f) * Time.deltaTime);
+            creamImage.color = creamImage.color + new Color(1, 1, 1, (0.2f) * Time.deltaTime);
 
             if (progressBar.transform.localScale.y >= 1)
             {
@@ -239,14 +239,14 @@ public class LegSurgeryScript : MonoBehaviour {
             }
             cotton.transform.position = Input.mousePosition;
 
-            UnityEngine.UI.Image im = creameLayer.GetComponent<UnityEngine.UI.Image>();
+            UnityEngine.UI.Image creamImage = creameLayer.GetComponent<UnityEngine.UI.Image>();
             // Each drag event takes alpha down by 0.2 per second of frame time, so wiping speed
             // follows drag events, not real time.
-            im.color = im.color + new Color(1, 1, 1, (-0.2f) * Time.deltaTime);
+            creamImage.color = creamImage.color + new Color(1, 1, 1, (-0.2f) * Time.deltaTime);
 
 
-            UnityEngine.UI.Image im2 = dirtLayer.GetComponent<UnityEngine.UI.Image>();
-            im2.color = im2.color + new Color(1, 1, 1, (-0.2f) * Time.deltaTime);
+            UnityEngine.UI.Image dirtImage = dirtLayer.GetComponent<UnityEngine.UI.Image>();
+            dirtImage.color = dirtImage.color + new Color(1, 1, 1, (-0.2f) * Time.deltaTime);
 
 
 
